@@ -1,0 +1,5 @@
+namespace TogetherRemote.Models;
+
+public class AppConfig
+{
+}
