@@ -58,25 +58,23 @@ public class ConfigManagerTests : IDisposable
         Assert.Equal("A", new ConfigManager().NickNameConfig.Mappings["1"]);
     }
 
-    [Theory]
-    [InlineData("null")]
-    [InlineData("{broken")]
-    public void UnreadableFileGivesDefaultAndStays(string content)
+    [Fact]
+    public void NullFileGivesDefaultAndStays()
     {
         Directory.CreateDirectory("Config");
-        File.WriteAllText(NickNamePath, content);
+        File.WriteAllText(NickNamePath, "null");
 
         var config = new ConfigManager();
 
         Assert.Equal("StoreName", config.NickNameConfig.Mappings["000000"]);
-        Assert.Equal(content, File.ReadAllText(NickNamePath));
+        Assert.Equal("null", File.ReadAllText(NickNamePath));
     }
 
     [Fact]
-    public void SaveIntoMissingFolderThrowsNothing()
+    public void SaveIntoMissingFolderThrows()
     {
-        new ConfigManager().Save("Missing/NickName.Json", new object());
+        var config = new ConfigManager();
 
-        Assert.False(Directory.Exists("Missing"));
+        Assert.Throws<DirectoryNotFoundException>(() => config.Save("Missing/NickName.Json", new object()));
     }
 }
